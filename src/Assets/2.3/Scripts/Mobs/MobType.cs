@@ -1,0 +1,12 @@
+namespace Mobs
+{
+	public enum MobType
+	{
+		Wraith,
+		Shambler,
+		Creature,
+		Abomination,
+		Horror,
+		Interred
+	}
+}

@@ -1,0 +1,14 @@
+namespace Dungeon.FloorTypes
+{
+    public class WallRoom : BaseFloorType
+    {
+
+        public WallRoom(char[,] t) : base(t)
+        {
+            DrawLine(2, 8, 6, 'x', 'w');
+            DrawLine(3, 6, 6, 'x', 'w');
+            DrawLine(2, 4, 6, 'x', 'w');
+            DrawLine(3, 2, 6, 'x', 'w');
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobs
+{
+    public class Abomination : BaseMob
+    {
+        public Abomination() : base(5)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobs
+{
+    public class Creature : BaseMob
+    {
+        public Creature() : base(5){}
+    }
+}

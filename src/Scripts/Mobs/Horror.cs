@@ -1,0 +1,7 @@
+namespace Mobs
+{
+    public class Horror : BaseMob
+    {
+        public Horror() : base(5){}
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobs
+{
+    public class Interred  : BaseMob
+    {
+        public Interred() : base(3){}
+    }
+}

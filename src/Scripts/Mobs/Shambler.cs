@@ -1,0 +1,7 @@
+namespace Mobs
+{
+    public class Shambler : BaseMob
+    {
+        public Shambler() : base(2){}
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobs
+{
+    public class Wraith: BaseMob
+    {
+        public Wraith() : base(5){}
+    }
+}

@@ -1,0 +1,23 @@
+using Managers;
+using UnityEngine;
+using UnityEngine.Tilemaps;
+
+namespace Tiles
+{
+    public class Pillar : BaseTile
+    {
+        public Pillar()
+        {
+        }
+
+        public override void GetTileData(Vector3Int position, ITilemap tilemap, ref TileData tileData)
+        {
+            UpdateTile(position, tilemap, ref tileData);
+        }
+
+        private void UpdateTile(Vector3Int position, ITilemap tilemap, ref TileData tileData)
+        {
+            tileData.sprite = EnvironmentManager.GlobalTiles.Pillar[Random.Range(0, EnvironmentManager.GlobalTiles.Pillar.Count)];
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utils
+{
+    public class Difficulty
+    {
+        public int Floors;
+    }
+}
