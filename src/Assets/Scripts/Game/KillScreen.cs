@@ -34,6 +34,7 @@ namespace Game
         {
             PersistentData.Clear();
             PersistentData.FloorScrore = 0;
+            Managers.CryptManager.ActiveFloor = 0;
             SceneManager.LoadScene("Start");
         }
     }
