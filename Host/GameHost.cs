@@ -32,7 +32,7 @@ namespace Host
             { "left", new Vector3(-1, 0, 0) }, { "right", new Vector3(1, 0, 0) }
         };
 
-        public string Scene;
+        private string _scene;
         private readonly Dictionary<string, Action> _buttons = new Dictionary<string, Action>();
 
         public GameHost()
@@ -78,7 +78,7 @@ namespace Host
 
         public string Screen()
         {
-            var screen = new StringBuilder("== " + Scene + " ==\n");
+            var screen = new StringBuilder("== " + _scene + " ==\n");
             foreach (var gameObject in Engine.Objects)
             {
                 var text = gameObject.GetComponent<Text>();
@@ -92,7 +92,7 @@ namespace Host
                 }
                 screen.Append('\n');
             }
-            if (Scene != "Main") return screen.ToString();
+            if (_scene != "Main") return screen.ToString();
 
             var layers = new[] { GameManager.UiLayer, GameManager.CharactersLayer, GameManager.MobsLayer, GameManager.DecorationLayer, GameManager.TerrainLayer };
             for (var y = 12; y >= -1; y--)
@@ -111,7 +111,7 @@ namespace Host
         {
             SceneManager.Builders[name] = () =>
             {
-                Scene = name;
+                _scene = name;
                 _buttons.Clear();
                 new GameObject("NameGen") { tag = "NameGen" }.AddComponent<NameGenerator>();
                 build();

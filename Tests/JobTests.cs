@@ -72,7 +72,6 @@ namespace Tests
         public void TutorialOpensTheSafehouse()
         {
             Play("click start");
-            Array.Clear(PersistentData.CryptChoices);
             Assert.StartsWith("== Safehouse ==", Play("click start"));
         }
 

@@ -11,9 +11,9 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float Step = 0.5f;
+        private const float Step = 0.5f;
         public static readonly List<GameObject> Objects = new List<GameObject>();
-        public static float Time;
+        internal static float Time;
         internal static readonly List<(MonoBehaviour Owner, IEnumerator Routine)> Coroutines = new List<(MonoBehaviour, IEnumerator)>();
         private static bool _building;
 
@@ -21,7 +21,7 @@ namespace UnityEngine
         public static bool Frame()
         {
             Time += Step;
-            foreach (var behaviour in Behaviours().Where(b => !b.Started))
+            foreach (var behaviour in Behaviours().Where(b => !b.Started && Objects.Contains(b.gameObject)))
             {
                 behaviour.Started = true;
                 Call(behaviour, "Start");

@@ -18,7 +18,7 @@ namespace UnityEngine
         }
     }
 
-    public record struct Color(float r, float g, float b, float a = 1f);
+    public record struct Color(float r, float g, float b);
 
     public struct Matrix4x4
     {
