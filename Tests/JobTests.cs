@@ -104,7 +104,7 @@ namespace Tests
         public void EnteringACryptBuildsItsFloors()
         {
             var screen = EnterCrypt();
-            Assert.Contains(Floors.Count, new[] { 4, 6 });
+            Assert.Contains(Floors.Count, new[] { 4, 6, 8 });
             Assert.Contains("CryptName: " + CryptManager.ActiveCrypt.Name + "\n", screen);
             Assert.Contains("CryptFloor: Cenotaph\n", screen);
 
@@ -132,6 +132,13 @@ namespace Tests
             Assert.IsType<Urn>(last.Tiles[6, 6]);
             Assert.IsType<Interred>(Assert.Single(last.Mobs));
             Assert.Same(EnvironmentManager.GetTileSet(Environments.Temple), ((Wall)last.Tiles[0, 0]).Environment);
+
+            var counts = Enumerable.Range(0, 60).Select(_ =>
+            {
+                PersistentData.GenerateCryptChoices();
+                return PersistentData.CryptChoices[0].MakeFloors().Floors.Count;
+            });
+            Assert.Contains(8, counts);
         }
 
         [Fact]
@@ -262,6 +269,16 @@ namespace Tests
             Put(9, 1);
             Play("right");
             Assert.Contains(interred.Position, new[] { Map.O(4, 7), Map.O(6, 7) });
+
+            var walledIn = interred.Position;
+            foreach (var cell in new[] { new Vector3Int(-1, 0, 0), new Vector3Int(1, 0, 0), new Vector3Int(0, 1, 0) }.Select(d => walledIn + d))
+            {
+                if (GameManager.TerrainLayer.GetTile(cell) == null) GameManager.TerrainLayer.SetTile(cell, ScriptableObject.CreateInstance<Pillar>());
+            }
+            Play("left");
+            GameManager.Pc.Place(walledIn + new Vector3Int(0, -2, 0));
+            Play("down");
+            Assert.Equal(walledIn, interred.Position);
         }
 
         [Fact]
@@ -327,6 +344,8 @@ namespace Tests
             var dice = new Dice(2, 6, 3);
             Assert.Equal("2d6+3", dice.ToString());
             Assert.Equal("1d4", new Dice(1, 4).ToString());
+            Assert.Equal(5, dice.Min());
+            Assert.Equal(15, dice.Max());
             var rolls = Enumerable.Range(0, 1000).Select(_ => dice.Roll()).ToList();
             Assert.Equal(dice.Min(), rolls.Min());
             Assert.Equal(dice.Max(), rolls.Max());

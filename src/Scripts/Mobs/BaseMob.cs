@@ -84,6 +84,7 @@ namespace Mobs
                 var t = GameManager.TerrainLayer.GetTile(kvp.Value);
                 if (t == null) potentialRandomMoves.Add(kvp.Key);
             }
+            if (potentialRandomMoves.Count == 0) return () => { };
             return () => _moves[potentialRandomMoves[Random.Range(0, potentialRandomMoves.Count)]]();
         }
 
@@ -104,6 +105,7 @@ namespace Mobs
                 if (!(tile is BaseTile t) || !t.Collides) potentialMoves.Add(kvp.Key, Math.Abs(kvp.Value.x - playerPosition.x) + Math.Abs(kvp.Value.y - playerPosition.y));
             }
 
+            if (potentialMoves.Count == 0) return;
             var target = potentialMoves.Aggregate((l, r) => l.Value < r.Value ? l : r).Key;
             _moves[target]();
         }

@@ -22,17 +22,17 @@ namespace Utils
             {
                 value += Random.Range(1, Faces + 1);
             }
-            return value;
+            return value + Constant;
         }
 
         public int Min()
         {
-            return Amount;
+            return Amount + Constant;
         }
 
         public int Max()
         {
-            return Amount * Faces;
+            return Amount * Faces + Constant;
         }
 
         public override string ToString()

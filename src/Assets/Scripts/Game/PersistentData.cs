@@ -25,9 +25,9 @@ namespace Game
         public static void GenerateCryptChoices()
         {
             var difficulty = new[] {Utils.CryptDifficulty.Easy, Utils.CryptDifficulty.Medium, Utils.CryptDifficulty.Hard};
-            CryptChoices[0] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 2)]).SetInterred();
-            CryptChoices[1] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 2)]).SetInterred();
-            CryptChoices[2] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 2)]).SetInterred();
+            CryptChoices[0] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 3)]).SetInterred();
+            CryptChoices[1] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 3)]).SetInterred();
+            CryptChoices[2] = new Crypt().SetDifficulty(difficulty[UnityEngine.Random.Range(0, 3)]).SetInterred();
         }
     }
 }
