@@ -27,7 +27,7 @@ namespace Tests
             PlayerPrefs.FilePath = Path.GetTempFileName();
             PersistentData.Nights = 0;
             PersistentData.Score = 0;
-            PersistentData.FloorScrore = 0;
+            PersistentData.FloorScore = 0;
             CryptManager.ActiveFloor = 0;
             _host = new GameHost();
         }
@@ -82,7 +82,7 @@ namespace Tests
             var offered = PersistentData.CryptChoices.ToArray();
             PersistentData.Nights = 2;
             PersistentData.Score = 100;
-            PersistentData.FloorScrore = 30;
+            PersistentData.FloorScore = 30;
 
             var screen = Play("click start");
             Assert.Contains("NightText: Night 3\n", screen);
@@ -185,7 +185,7 @@ namespace Tests
             ((Coffin)Floors[0].Tiles[3, 3]).Loot = new Loot(7);
             Put(4, 3);
             Assert.Contains("Log: A quick $7", Play("left"));
-            Assert.Equal(7, PersistentData.FloorScrore);
+            Assert.Equal(7, PersistentData.FloorScore);
             Assert.Contains("Log: Just Bones...", Play("left"));
             ((Altar)Floors[0].Tiles[5, 6]).Loot = null;
             Put(5, 5);
@@ -237,7 +237,7 @@ namespace Tests
 
             while (CryptManager.ActiveFloor > 0) CryptManager.Ascend();
             Put(5, 1);
-            PersistentData.FloorScrore = 12;
+            PersistentData.FloorScore = 12;
             var screen = Play("down", "down", "down");
             Assert.StartsWith("== Safehouse ==", screen);
             Assert.Contains("NightText: Night 2\n", screen);
@@ -289,7 +289,7 @@ namespace Tests
             Play("-");
             Assert.Equal("1", GameManager.UiLayer.GetSprite(Map.O(9, 12)).name);
 
-            PersistentData.FloorScrore = 9;
+            PersistentData.FloorScore = 9;
             var screen = Play("down");
             Assert.Contains("Score: $9\n", screen);
             Assert.Contains("Log: The Door is Locked! (at 0,-4, colour #FFFFFF)", screen);

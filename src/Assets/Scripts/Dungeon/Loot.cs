@@ -18,7 +18,7 @@ namespace Dungeon
         public void Collect()
         {
             GameManager.Vm.AddLog("A quick $" + _value);
-            Game.PersistentData.FloorScrore +=_value;
+            Game.PersistentData.FloorScore +=_value;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Game
         public void Restart()
         {
             PersistentData.Clear();
-            PersistentData.FloorScrore = 0;
+            PersistentData.FloorScore = 0;
             Managers.CryptManager.ActiveFloor = 0;
             SceneManager.LoadScene("Safehouse");
         }
@@ -33,7 +33,7 @@ namespace Game
         public void Quit()
         {
             PersistentData.Clear();
-            PersistentData.FloorScrore = 0;
+            PersistentData.FloorScore = 0;
             Managers.CryptManager.ActiveFloor = 0;
             SceneManager.LoadScene("Start");
         }

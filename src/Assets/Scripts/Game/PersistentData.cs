@@ -6,7 +6,7 @@ namespace Game
     {
         public static int Nights = 0;
 
-        public static int FloorScrore = 0;
+        public static int FloorScore = 0;
         public static int Score = 0;
         public static string Interred = null;
         public static string Floor = null;

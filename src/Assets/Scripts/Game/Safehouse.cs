@@ -18,10 +18,10 @@ namespace Game
         {
             PersistentData.Nights++;
             PersistentData.GenerateCryptChoices();
-            PersistentData.Score += PersistentData.FloorScrore;
+            PersistentData.Score += PersistentData.FloorScore;
             
             NightText.text = "Night " + PersistentData.Nights;
-            AquiredText.text = "Aquired . . . . $" + PersistentData.FloorScrore;
+            AquiredText.text = "Aquired . . . . $" + PersistentData.FloorScore;
             TotalText.text = PersistentData.Score.ToString();
             FirstButtonText.text = PersistentData.CryptChoices[0].Name;
             SecondButtonText.text = PersistentData.CryptChoices[1].Name;
@@ -31,7 +31,7 @@ namespace Game
         public void ChooseCrypt(int c)
         {
             PersistentData.CryptChoice = c;
-            PersistentData.FloorScrore = 0;
+            PersistentData.FloorScore = 0;
             SceneManager.LoadScene("Main");
         }
     }

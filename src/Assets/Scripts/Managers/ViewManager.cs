@@ -32,7 +32,7 @@ namespace Managers
 
         private void ScoreDisplay()
         {
-            Score.text = "$" + Game.PersistentData.FloorScrore;
+            Score.text = "$" + Game.PersistentData.FloorScore;
         }
 
         private void HealthDisplay()
