@@ -12,7 +12,7 @@ namespace Dungeon
 {
     public class Floor
     {
-        private char[,] _tileBase;
+        private char[,] _floorMap;
         public TileBase[,] Tiles;
         public string Name = "Catacombs";
         public Tiles.Door Entrance;
@@ -21,7 +21,7 @@ namespace Dungeon
 
         public Floor SetSize(int x, int y)
         {
-            _tileBase = new char[x, y];
+            _floorMap = new char[x, y];
             Tiles = new TileBase[x, y];
             return this;
         }
@@ -29,7 +29,7 @@ namespace Dungeon
         public Floor SetEntrance()
         {
             Name = "Cenotaph";
-            _tileBase = new Entrance(_tileBase).FloorMap;
+            _floorMap = new Entrance(_floorMap).FloorMap;
             return this;
         }
 
@@ -38,9 +38,9 @@ namespace Dungeon
             var pick = Random.Range(0, 3);
             switch (pick)
             {
-                case 0: _tileBase = new PillarRoom(_tileBase).FloorMap; break;
-                case 1: _tileBase = new SubRoom(_tileBase).FloorMap; break;
-                case 2: _tileBase = new WallRoom(_tileBase).FloorMap; break;
+                case 0: _floorMap = new PillarRoom(_floorMap).FloorMap; break;
+                case 1: _floorMap = new SubRoom(_floorMap).FloorMap; break;
+                case 2: _floorMap = new WallRoom(_floorMap).FloorMap; break;
             }
             return this;
         }
@@ -48,7 +48,7 @@ namespace Dungeon
         public Floor SetEnd()
         {
             Name = "Mausoleum";
-            _tileBase = new FloorTypes.End(_tileBase).FloorMap;
+            _floorMap = new FloorTypes.End(_floorMap).FloorMap;
             Mobs.Add(GameManager.Mc.Create(MobType.Interred));
             return this;
         }
@@ -61,12 +61,12 @@ namespace Dungeon
 
         public Floor ToTiles()
         {
-            for (var x = 0; x < _tileBase.GetLength(0); x++)
+            for (var x = 0; x < _floorMap.GetLength(0); x++)
             {
-                for (var y = 0; y < _tileBase.GetLength(1); y++)
+                for (var y = 0; y < _floorMap.GetLength(1); y++)
                 {
                     BaseTile currentTile = null;
-                    switch (_tileBase[x, y])
+                    switch (_floorMap[x, y])
                     {
                         case '\0': continue;
                         case 'w':

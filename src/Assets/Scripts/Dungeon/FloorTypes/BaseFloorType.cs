@@ -3,9 +3,9 @@ namespace Dungeon.FloorTypes
     public class BaseFloorType
     {
         public readonly char[,] FloorMap;
-        protected BaseFloorType(char[,]t)
+        protected BaseFloorType(char[,] floorMap)
         {
-            FloorMap = t;
+            FloorMap = floorMap;
             DrawRect(0,0,11,11,'w');
             FloorMap[5, 10] = '>';
             FloorMap[5, 0] = '<';

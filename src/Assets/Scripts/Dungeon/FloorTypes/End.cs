@@ -2,7 +2,7 @@ namespace Dungeon.FloorTypes
 {
     public class End : BaseFloorType
     {
-        public End(char[,] t) : base(t)
+        public End(char[,] floorMap) : base(floorMap)
         {
 
             FloorMap[5, 10] = 'w';

@@ -2,7 +2,7 @@ namespace Dungeon.FloorTypes
 {
     public class Entrance : BaseFloorType
     {
-        public Entrance(char[,] t) : base(t)
+        public Entrance(char[,] floorMap) : base(floorMap)
         {
             FloorMap[4, 9] = 'w';
             FloorMap[5, 10] = '>';

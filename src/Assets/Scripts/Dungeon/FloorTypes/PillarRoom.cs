@@ -2,7 +2,7 @@ namespace Dungeon.FloorTypes
 {
     public class PillarRoom : BaseFloorType
     {
-        public PillarRoom(char[,] t) : base(t)
+        public PillarRoom(char[,] floorMap) : base(floorMap)
         {
             FloorMap[3, 8] = 'p';
             FloorMap[3, 6] = 'p';

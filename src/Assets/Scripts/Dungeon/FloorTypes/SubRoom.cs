@@ -2,7 +2,7 @@ namespace Dungeon.FloorTypes
 {
     public class SubRoom : BaseFloorType
     {
-        public SubRoom(char[,] t) : base(t)
+        public SubRoom(char[,] floorMap) : base(floorMap)
         {
             DrawRect(2, 3, 7, 6, 'w');
 

@@ -3,7 +3,7 @@ namespace Dungeon.FloorTypes
     public class WallRoom : BaseFloorType
     {
 
-        public WallRoom(char[,] t) : base(t)
+        public WallRoom(char[,] floorMap) : base(floorMap)
         {
             DrawLine(2, 8, 6, 'x', 'w');
             DrawLine(3, 6, 6, 'x', 'w');
