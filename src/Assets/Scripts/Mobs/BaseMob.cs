@@ -57,7 +57,7 @@ namespace Mobs
 
         private Dictionary<Directions, Vector3Int> GetNeighbors()
         {
-            var neighbors = new Dictionary<Directions, Vector3Int>
+            return new Dictionary<Directions, Vector3Int>
             {
                 {
                     Directions.U, new Vector3Int(Position.x, Position.y + 1, Position.z)
@@ -72,7 +72,6 @@ namespace Mobs
                     Directions.R, new Vector3Int(Position.x + 1, Position.y, Position.z)
                 },
             };
-            return neighbors;
         }
 
         private UnityAction RandomMove()

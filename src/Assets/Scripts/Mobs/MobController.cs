@@ -58,9 +58,8 @@ namespace Mobs
 
             foreach (var mob in CryptManager.ActiveCrypt.Floors[CryptManager.ActiveFloor].Mobs)
             {
-                var mobFinal = mob;
-                mobFinal.SetBehavior();
-                GameManager.Move.AddListener(mobFinal.Behavior);
+                mob.SetBehavior();
+                GameManager.Move.AddListener(mob.Behavior);
             }
         }
     }

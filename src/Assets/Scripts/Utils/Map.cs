@@ -6,8 +6,7 @@ namespace Utils
 	{
 		public static Vector3Int O(int x = 0, int y = 0, int z = 0)
 		{
-			Vector3Int O = new Vector3Int( x - 6, y - 7, z);
-			return O;
+			return new Vector3Int( x - 6, y - 7, z);
 		}
 	}
 }
