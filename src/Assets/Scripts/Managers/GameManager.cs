@@ -59,7 +59,7 @@ namespace Managers
             Mobs.size = GridSize;
 
             Ui.origin = Map.O(0, 10, 0);
-            Ui.size = new Vector3Int(11, 2, 0);
+            Ui.size = new Vector3Int(GridSize.x, 2, 0);
 
             if (Game.PersistentData.CryptChoices[0] == null)
             {
